@@ -115,11 +115,10 @@ namespace IxsaNo
             {
                 // Define list of layer name
                 List<string> layerNameList = new List<string>() { "0", "Defpoints", "TP-1", "TP-2", "TP-3", "TP-4", "TP-5", "TP-6", "TP-7", "TP-8", "TP-9", "TP-11", "TP-18", "TP-25", "TP-48", "TP-78" };
-                // Removes only the layer being isolated, so it is the one standard layer never
-                // touched here; its current on/off state stays as it is. If the name is not in the
-                // list, IndexOf gives -1 and the indexer throws before any change is made.
-                layerNameList.Remove(layerNameList[layerNameList.IndexOf(layerName)]);
-                // Create or Off layer in list
+                // The name must be in the list: if not, IndexOf gives -1 and the indexer throws
+                // before any change is made.
+                _ = layerNameList[layerNameList.IndexOf(layerName)];
+                // Create layer in list, On for the isolated one and Off for the rest
                 foreach (string layer in layerNameList)
                 {
                     LayerTable lt = tr.GetObject(db.LayerTableId, OpenMode.ForRead) as LayerTable;
@@ -137,10 +136,10 @@ namespace IxsaNo
                     {
                         ltr = tr.GetObject(lt[layer], OpenMode.ForWrite) as LayerTableRecord;
                     }
-                    // Every other standard layer goes off, including "0" and "Defpoints". This
-                    // does not fail on the current layer, because IsOff only hides it, unlike
-                    // freezing.
-                    ltr.IsOff = true;
+                    // The isolated layer goes on and every other standard layer goes off,
+                    // including "0" and "Defpoints". This does not fail on the current layer,
+                    // because IsOff only hides it, unlike freezing.
+                    ltr.IsOff = layer != layerName;
                 }
                 // Commit change and Dispose
                 tr.Commit();

@@ -51,21 +51,13 @@ public class LayISOTests
     [InlineData(1), InlineData(2), InlineData(3), InlineData(4), InlineData(5), InlineData(6), InlineData(7), InlineData(8), InlineData(9)]
     public void NumberedCommandIsolatesItsLayer(int n)
     {
+        // Another isolate first turns TP-n off and creates the layers the drawing lacks.
         NewDrawing(("Walls", false));
-        Run("00");
+        Run(n == 1 ? "22" : "11");
         Run($"{n}{n}");
         var layers = Layers();
         Assert.All(Standard, name => Assert.Equal(name != $"TP-{n}", layers[name]));
         Assert.False(layers["Walls"]);
-    }
-
-    [Fact]
-    public void IsolatingLeavesItsLayerAsItIsAndCreatesTheOthersOff()
-    {
-        NewDrawing(("TP-3", true));
-        Run("33");
-        var layers = Layers();
-        Assert.All(Standard, name => Assert.True(layers[name], name));
     }
 
     [Fact]
