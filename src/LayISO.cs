@@ -86,7 +86,7 @@ namespace IxsaNo
             LayiSO("TP-6");
         }
         [CommandMethod("77")]
-        public static void TP74()
+        public static void TP7()
         {
             LayiSO("TP-7");
         }
