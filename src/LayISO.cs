@@ -20,10 +20,10 @@ namespace IxsaNo
             using (Transaction tr = db.TransactionManager.StartTransaction())
             {
                 // Define list of layer name
-                List<string> layerName = new List<string>() {"0", "Defpoints", "TP-1", "TP-2", "TP-3", "TP-4", "TP-5", "TP-6", "TP-7", "TP-8", "TP-9", "TP-11", "TP-18", "TP-25", "TP-48", "TP-78" };
+                List<string> layerNameList = new List<string>() {"0", "Defpoints", "TP-1", "TP-2", "TP-3", "TP-4", "TP-5", "TP-6", "TP-7", "TP-8", "TP-9", "TP-11", "TP-18", "TP-25", "TP-48", "TP-78" };
 
                 // Create or On layer in list
-                foreach (string layer in layerName)
+                foreach (string layer in layerNameList)
                 {
                     // Opened ForRead on each pass. UpgradeOpen is only called when a layer must be
                     // added, so drawings that already have all the layers never write to the
